@@ -1,0 +1,25 @@
+using System;
+using System.Windows.Forms;
+
+namespace MinerTool
+{
+    /// <summary>
+    /// The program's window. It loads the settings and opens the alarm settings from its button.
+    /// </summary>
+    public partial class main : Form
+    {
+        private CConfig CConifg = null;
+
+        public main()
+        {
+            InitializeComponent();
+            CConifg = new CConfig();
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            report reportForm = new report(CConifg);
+            reportForm.ShowDialog();
+        }
+    }
+}
