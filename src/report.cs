@@ -288,7 +288,7 @@ namespace MinerTool
 
             columnindex.Add("min_chip_num", 9);
             datagridviewCheckboxHeaderCell ch10 = new datagridviewCheckboxHeaderCell();
-            if (CConifg2.AlarmColumns["min_chip_num"].ToString() == "True")
+            if (CConifg2.AlarmColumns["hw"].ToString() == "True")
             {
                 checklist.Add("hw", "True");
                 ch10.setCheck = true;
