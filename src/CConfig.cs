@@ -23,6 +23,7 @@ namespace MinerTool
         public int IsOshow;
 
         private static readonly string dir = AppDomain.CurrentDomain.BaseDirectory;
+        private static readonly string configPath = Path.Combine(dir, "config.xml");
         private static readonly ResourceManager resourceManager = new ResourceManager("MinerTool.Resource", typeof(CConfig).Assembly);
         private Operation operation = new Operation();
         private XmlDocument xml = new XmlDocument();
@@ -30,7 +31,7 @@ namespace MinerTool
         public CConfig()
         {
             operation.CConifg = this;
-            xml.Load(Path.Combine(dir, "config.xml"));
+            xml.Load(configPath);
             foreach (string name in new string[] { "IPList", "Columms", "PoolList", "FirList", "basic", "TypeList", "AlarmColumns" })
             {
                 LoadConfig(name);
@@ -76,7 +77,7 @@ namespace MinerTool
                 case "language": if (node == null) operation.AddConfig_basic_language(xml, root, values); else operation.AlertConfig_language(xml, node, values); break;
                 case "scanningNum": if (node == null) operation.AddConfig_basic_scanningNum(xml, root, values); else operation.AlertConfig_scanningNum(xml, node, values); break;
             }
-            xml.Save(Path.Combine(dir, "config.xml"));
+            xml.Save(configPath);
         }
 
         public void SaveLog(string text)
