@@ -302,7 +302,8 @@ namespace MinerTool
             {
                 if (node.ChildNodes.Count < 1)
                 {
-                    return AddConfig_PoolList(xmlDoc, node, arr1);
+                    // The add takes coin, pools, workers, then pwds, so the slot triples are regrouped.
+                    return AddConfig_PoolList(xmlDoc, node, new ArrayList { arr1[0], arr1[1], arr1[4], arr1[7], arr1[2], arr1[5], arr1[8], arr1[3], arr1[6], arr1[9] });
                 }
                 foreach (XmlNode xn in node.ChildNodes)
                 {
@@ -593,7 +594,8 @@ namespace MinerTool
             {
                 if (node.ChildNodes.Count < 1)
                 {
-                    return AddConfig_TypeList(xmlDoc, node, arr1);
+                    // The modify list has no short_name or coin, so the add gets them empty.
+                    return AddConfig_TypeList(xmlDoc, node, new ArrayList { arr1[0], "", "", arr1[1], arr1[2], arr1[3], arr1[4], arr1[5], arr1[6], arr1[7], arr1[8], arr1[9], arr1[10] });
                 }
                 foreach (XmlNode xn in node.ChildNodes)
                 {

@@ -70,13 +70,23 @@ namespace MinerTool.Tests
         }
 
         [Test]
-        public void FirstIPRangeIsAddedToAnEmptySection()
+        public void FirstEntryIsAddedToAnEmptySection()
         {
-            WriteConfig("<IPList />");
+            WriteConfig("<IPList /><PoolList /><TypeList />");
+            CConfig config = new CConfig();
 
-            new CConfig().EditConfig("ROOT/IPList", new ArrayList { "127.0.0", "1", "20", "True" });
+            config.EditConfig("ROOT/IPList", new ArrayList { "127.0.0", "1", "20", "True" });
+            config.EditConfig("ROOT/PoolList", new ArrayList { "BTC", "p1", "w1", "x1", "p2", "w2", "x2", "p3", "w3", "x3" });
+            config.EditConfig("ROOT/TypeList", new ArrayList { "A1", "True", "14TH", "3", "900-7000", "4", "80", "10", "2", "60", "1.5" });
 
-            Assert.AreEqual("20", new CConfig().IPList[1]["end"]);
+            CConfig again = new CConfig();
+            Assert.AreEqual("20", again.IPList[1]["end"]);
+            Assert.AreEqual("p2", again.PoolsList["BTC"]["pool2"]);
+            Assert.AreEqual("w1", again.PoolsList["BTC"]["worker1"]);
+            Assert.AreEqual("x3", again.PoolsList["BTC"]["pwd3"]);
+            Assert.AreEqual("True", again.TypeList["A1"]["enable"]);
+            Assert.AreEqual("14TH", again.TypeList["A1"]["hashrate"]);
+            Assert.AreEqual("1.5", again.TypeList["A1"]["hw"]);
         }
 
         [Test]
