@@ -20,6 +20,9 @@ namespace MinerTool
         [DllImport("user32.dll", EntryPoint = "SendMessage")]
         static extern IntPtr SendMessage(IntPtr hWnd, UInt32 Msg, IntPtr wParam, IntPtr lParam);
 
+        [DllImport("user32.dll", EntryPoint = "DestroyIcon")]
+        static extern bool DestroyIcon(IntPtr hIcon);
+
        
 
         public report(CConfig g1)
@@ -45,8 +48,12 @@ namespace MinerTool
             {
 
                 Bitmap bm = new Bitmap(SystemInformation.SmallIconSize.Width, SystemInformation.SmallIconSize.Height);
-                SendMessage(this.Handle, (0x0080), (IntPtr)0, bm.GetHicon());
+                IntPtr smallIcon = bm.GetHicon();
+                bm.Dispose();
+                SendMessage(this.Handle, (0x0080), (IntPtr)0, smallIcon);
                 SendMessage(this.Handle, (0x0080), (IntPtr)1, this.Icon.Handle);
+                // The window keeps using the blank icon, so it is destroyed with the window.
+                HandleDestroyed += delegate { DestroyIcon(smallIcon); };
             }
 
             // Must run before the rows are filled, because the loop below maps each config key to
@@ -573,9 +580,10 @@ namespace MinerTool
                         return;
                     }
                     string[] str4 = check_s.Split('-');
-                    // The range must have exactly two parts, and neither part may convert to zero.
+                    // The range must have exactly two parts, each a whole number other than zero.
                     // For example, "300-7000" gives 300 and 7000.
-                    if (str4.Length > 2 || Convert.ToInt32(str4[0]) == 0 || Convert.ToInt32(str4[1]) == 0)
+                    int low, high;
+                    if (str4.Length > 2 || !int.TryParse(str4[0], out low) || low == 0 || !int.TryParse(str4[1], out high) || high == 0)
                     {
                         label1.Text = "*" + string.Format(CConifg2.resourceManagerFnc("最低风扇转速{0}格式错误") + "，"+ CConifg2.resourceManagerFnc("可以参照")+": 300-7000", check_s);
                         return;

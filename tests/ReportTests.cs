@@ -82,6 +82,7 @@ namespace MinerTool.Tests
         [TestCase("hashrate", "TH10", "*Min hashrate TH10 has a wrong format，for example: 10TH")]
         [TestCase("min_fan_speed", "7000", "*Fan speed 7000 has a wrong format，for example: 300-7000")]
         [TestCase("min_fan_speed", "0-7000", "*Fan speed 0-7000 has a wrong format，for example: 300-7000")]
+        [TestCase("min_fan_speed", "300-abc", "*Fan speed 300-abc has a wrong format，for example: 300-7000")]
         [TestCase("min_fan_num", "3a", "*Min fans 3a has a wrong format，for example: 3")]
         [TestCase("hw", "5.", "*HW error rate 5. has a wrong format，for example: 125")]
         public void SaveRefusesABadValue(string column, string value, string message)
