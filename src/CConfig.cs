@@ -30,7 +30,7 @@ namespace MinerTool
 
         public CConfig()
         {
-            operation.CConifg = this;
+            operation.config = this;
             xml.Load(configPath);
             foreach (string name in new string[] { "IPList", "Columms", "PoolList", "FirList", "basic", "TypeList", "AlarmColumns" })
             {

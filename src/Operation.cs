@@ -9,7 +9,7 @@ namespace MinerTool
     /// <summary>
     /// Reads and edits the sections of the settings XML. Each Load method returns a new dictionary,
     /// and the dictionary passed in is only replaced, never read. Add and Alert methods change the
-    /// given node in place and return it. Any exception is logged through CConifg and swallowed, so
+    /// given node in place and return it. Any exception is logged through config and swallowed, so
     /// callers get a partial result instead of an error.
     /// </summary>
     class Operation
@@ -18,7 +18,7 @@ namespace MinerTool
         /// <summary>
         /// Must be set before any method that fails, because every catch block calls SaveLog on it.
         /// </summary>
-        public CConfig CConifg;
+        public CConfig config;
         /// <summary>
         /// 读取IP段
         /// </summary>
@@ -61,7 +61,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-             CConifg.SaveLog("LoadConfig_IPList fail line:" + ex.StackTrace +",error:"+ex.Message);
+             config.SaveLog("LoadConfig_IPList fail line:" + ex.StackTrace +",error:"+ex.Message);
             }
             return IPList;
         }
@@ -85,7 +85,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-             CConifg.SaveLog("AddConfig_IPList fail line:" + ex.StackTrace +",error:"+ex.Message);
+             config.SaveLog("AddConfig_IPList fail line:" + ex.StackTrace +",error:"+ex.Message);
             }
             return node;
         }
@@ -120,7 +120,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("AlertConfig_IPList fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AlertConfig_IPList fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -159,7 +159,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("LoadConfig_Columms fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("LoadConfig_Columms fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return Columms;
         }
@@ -182,7 +182,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("AddConfig_Columms fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AddConfig_Columms fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -216,7 +216,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("AlertConfig_Columms fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AlertConfig_Columms fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -258,7 +258,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("LoadConfig_PoolList fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("LoadConfig_PoolList fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return PoolsList;
         }
@@ -288,7 +288,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("AddConfig_PoolList fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AddConfig_PoolList fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -327,7 +327,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("AlertConfig_PoolList fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AlertConfig_PoolList fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -369,7 +369,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("LoadConfig_basic fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("LoadConfig_basic fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return BasicList;
         }
@@ -387,7 +387,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("AddConfig_basic_autoMonitor fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AddConfig_basic_autoMonitor fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -403,7 +403,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("AddConfig_basic_iPSectorNum fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AddConfig_basic_iPSectorNum fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -419,7 +419,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("AddConfig_basic_language fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AddConfig_basic_language fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -435,7 +435,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("AddConfig_basic_scanningNum fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AddConfig_basic_scanningNum fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -454,7 +454,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("AlertConfig_autoMonitor fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AlertConfig_autoMonitor fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -468,7 +468,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("AlertConfig_iPSectorNum fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AlertConfig_iPSectorNum fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -483,7 +483,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("AlertConfig_language fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AlertConfig_language fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -498,7 +498,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("AlertConfig_scanningNum fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AlertConfig_scanningNum fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -549,7 +549,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("LoadConfig_TypeList fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("LoadConfig_TypeList fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return TypeList;
         }
@@ -580,7 +580,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("AddConfig_TypeList fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AddConfig_TypeList fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -619,7 +619,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("AlertConfig_TypeList fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AlertConfig_TypeList fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -648,7 +648,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("LoadConfig_AlarmColumns fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("LoadConfig_AlarmColumns fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return AlarmColumns;
         }
@@ -667,7 +667,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("AddConfig_AlarmColumns fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AddConfig_AlarmColumns fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -694,7 +694,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("AlertConfig_AlarmColumns fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AlertConfig_AlarmColumns fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -737,7 +737,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("LoadConfig_FirList fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("LoadConfig_FirList fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return List;
         }
@@ -758,7 +758,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                CConifg.SaveLog("AddConfig_FirList fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AddConfig_FirList fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }

@@ -29,13 +29,13 @@ namespace MinerTool
             {
                 // Building CConfig presumably loads settings and may throw. The empty catch lets
                 // the form still start with English defaults.
-                CConfig CConifg = new CConfig();
+                CConfig config = new CConfig();
                 // arr1 is never used after this.
                 ArrayList arr1 = new ArrayList();
                 arr1.Add("en");
-                if (CConifg.BasicList.ContainsKey("language"))
+                if (config.BasicList.ContainsKey("language"))
                 {
-                    if(CConifg.BasicList["language"].ToString() == "en"){
+                    if(config.BasicList["language"].ToString() == "en"){
                         System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = new System.Globalization.CultureInfo("en");
                     }
                 }

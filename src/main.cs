@@ -8,17 +8,17 @@ namespace MinerTool
     /// </summary>
     public partial class main : Form
     {
-        private CConfig CConifg = null;
+        private CConfig config = null;
 
         public main()
         {
             InitializeComponent();
-            CConifg = new CConfig();
+            config = new CConfig();
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
-            report reportForm = new report(CConifg);
+            report reportForm = new report(config);
             reportForm.ShowDialog();
         }
     }

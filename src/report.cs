@@ -12,7 +12,7 @@ namespace MinerTool
     public partial class report : Form
     {
 
-        private CConfig CConifg2 = null;
+        private CConfig config = null;
         public Dictionary<string, string> checklist = new Dictionary<string, string>();
         public Dictionary<string, int> columnindex = new Dictionary<string, int>();
 
@@ -25,10 +25,10 @@ namespace MinerTool
 
        
 
-        public report(CConfig g1)
+        public report(CConfig config)
         {
             InitializeComponent();
-            CConifg2 = g1;
+            this.config = config;
                        
 
         }
@@ -44,7 +44,7 @@ namespace MinerTool
             // When IsOshow is 1, message 0x0080 (WM_SETICON) is sent twice. wParam 0 sets the
             // small title-bar icon to a blank bitmap, and wParam 1 keeps the form's own icon as
             // the large one.
-            if (CConifg2.IsOshow == 1)
+            if (config.IsOshow == 1)
             {
 
                 Bitmap bm = new Bitmap(SystemInformation.SmallIconSize.Width, SystemInformation.SmallIconSize.Height);
@@ -60,13 +60,13 @@ namespace MinerTool
             // a cell through columnindex, which resetCell builds.
             resetCell();
 
-            if (CConifg2.TypeList.Count > 0)
+            if (config.TypeList.Count > 0)
             {
-                for (int i = 0; i < CConifg2.TypeList.Count; i++)
+                for (int i = 0; i < config.TypeList.Count; i++)
                 {
                     // ElementAt on the dictionary gives one model per grid row, in the
                     // dictionary's enumeration order.
-                    KeyValuePair<string, Dictionary<string, string>> tmpScin = CConifg2.TypeList.ElementAt(i);
+                    KeyValuePair<string, Dictionary<string, string>> tmpScin = config.TypeList.ElementAt(i);
                     DataGridViewRow my_dgvr = new DataGridViewRow();
                     my_dgvr.CreateCells(dataGridView1);
 
@@ -130,7 +130,7 @@ namespace MinerTool
             datagridviewCheckboxHeaderCell ch2 = new datagridviewCheckboxHeaderCell();
             // The header tick starts from the stored AlarmColumns flag, and checklist keeps the
             // same state as text so it can be written back on save.
-            if (CConifg2.AlarmColumns["hashrate"].ToString() == "True")
+            if (config.AlarmColumns["hashrate"].ToString() == "True")
             {
                 checklist.Add("hashrate", "True");
                 ch2.setCheck = true;
@@ -147,14 +147,14 @@ namespace MinerTool
             column2.HeaderCell = ch2;
             // The leading spaces leave room for the checkbox glyph, which is drawn two pixels in
             // from the left edge of the header.
-            column2.HeaderCell.Value = "  " + CConifg2.resourceManagerFnc("最低算力");
+            column2.HeaderCell.Value = "  " + config.resourceManagerFnc("最低算力");
 
 
 
 
             columnindex.Add("hashrate", 2);
             datagridviewCheckboxHeaderCell ch3 = new datagridviewCheckboxHeaderCell();
-            if (CConifg2.AlarmColumns["min_fan_num"].ToString() == "True")
+            if (config.AlarmColumns["min_fan_num"].ToString() == "True")
             {
                 checklist.Add("min_fan_num", "True");
                 ch3.setCheck = true;
@@ -168,13 +168,13 @@ namespace MinerTool
             ch3.OnCheckBoxClicked += new datagridviewCheckboxHeaderCell.HeaderEventHander(ch_OnCheckBoxClicked3);
             DataGridViewTextBoxColumn column3 = dataGridView1.Columns["min_fan_num"] as DataGridViewTextBoxColumn;
             column3.HeaderCell = ch3;
-            column3.HeaderCell.Value = "  " + CConifg2.resourceManagerFnc("最小风扇数");
+            column3.HeaderCell.Value = "  " + config.resourceManagerFnc("最小风扇数");
 
 
 
             columnindex.Add("min_fan_num", 3);
             datagridviewCheckboxHeaderCell ch4 = new datagridviewCheckboxHeaderCell();
-            if (CConifg2.AlarmColumns["min_fan_speed"].ToString() == "True")
+            if (config.AlarmColumns["min_fan_speed"].ToString() == "True")
             {
                 checklist.Add("min_fan_speed", "True");
                 ch4.setCheck = true;
@@ -188,13 +188,13 @@ namespace MinerTool
             ch4.OnCheckBoxClicked += new datagridviewCheckboxHeaderCell.HeaderEventHander(ch_OnCheckBoxClicked4);
             DataGridViewTextBoxColumn column4 = dataGridView1.Columns["min_fan_speed"] as DataGridViewTextBoxColumn;
             column4.HeaderCell = ch4;
-            column4.HeaderCell.Value = "  " + CConifg2.resourceManagerFnc("风扇转速(r/min)");
+            column4.HeaderCell.Value = "  " + config.resourceManagerFnc("风扇转速(r/min)");
 
 
 
             columnindex.Add("min_fan_speed", 4);
             datagridviewCheckboxHeaderCell ch5 = new datagridviewCheckboxHeaderCell();
-            if (CConifg2.AlarmColumns["min_temp_num"].ToString() == "True")
+            if (config.AlarmColumns["min_temp_num"].ToString() == "True")
             {
                 checklist.Add("min_temp_num", "True");
                 ch5.setCheck = true;
@@ -208,13 +208,13 @@ namespace MinerTool
             ch5.OnCheckBoxClicked += new datagridviewCheckboxHeaderCell.HeaderEventHander(ch_OnCheckBoxClicked5);
             DataGridViewTextBoxColumn column5 = dataGridView1.Columns["min_temp_num"] as DataGridViewTextBoxColumn;
             column5.HeaderCell = ch5;
-            column5.HeaderCell.Value = "  " + CConifg2.resourceManagerFnc("温感器数");
+            column5.HeaderCell.Value = "  " + config.resourceManagerFnc("温感器数");
 
 
 
             columnindex.Add("min_temp_num", 5);
             datagridviewCheckboxHeaderCell ch6 = new datagridviewCheckboxHeaderCell();
-            if (CConifg2.AlarmColumns["max_temp"].ToString() == "True")
+            if (config.AlarmColumns["max_temp"].ToString() == "True")
             {
                 checklist.Add("max_temp", "True");
                 ch6.setCheck = true;
@@ -228,13 +228,13 @@ namespace MinerTool
             ch6.OnCheckBoxClicked += new datagridviewCheckboxHeaderCell.HeaderEventHander(ch_OnCheckBoxClicked6);
             DataGridViewTextBoxColumn column6 = dataGridView1.Columns["max_temp"] as DataGridViewTextBoxColumn;
             column6.HeaderCell = ch6;
-            column6.HeaderCell.Value = "  " + CConifg2.resourceManagerFnc("温度(PCB)");
+            column6.HeaderCell.Value = "  " + config.resourceManagerFnc("温度(PCB)");
 
 
 
             columnindex.Add("max_temp", 6);
             datagridviewCheckboxHeaderCell ch7 = new datagridviewCheckboxHeaderCell();
-            if (CConifg2.AlarmColumns["temp_diff"].ToString() == "True")
+            if (config.AlarmColumns["temp_diff"].ToString() == "True")
             {
                 checklist.Add("temp_diff", "True");
                 ch7.setCheck = true;
@@ -248,12 +248,12 @@ namespace MinerTool
             ch7.OnCheckBoxClicked += new datagridviewCheckboxHeaderCell.HeaderEventHander(ch_OnCheckBoxClicked7);
             DataGridViewTextBoxColumn column7 = dataGridView1.Columns["temp_diff"] as DataGridViewTextBoxColumn;
             column7.HeaderCell = ch7;
-            column7.HeaderCell.Value = "  " + CConifg2.resourceManagerFnc("温差");
+            column7.HeaderCell.Value = "  " + config.resourceManagerFnc("温差");
 
 
             columnindex.Add("temp_diff", 7);
             datagridviewCheckboxHeaderCell ch8 = new datagridviewCheckboxHeaderCell();
-            if (CConifg2.AlarmColumns["min_chain_num"].ToString() == "True")
+            if (config.AlarmColumns["min_chain_num"].ToString() == "True")
             {
                 checklist.Add("min_chain_num", "True");
                 ch8.setCheck = true;
@@ -267,7 +267,7 @@ namespace MinerTool
             ch8.OnCheckBoxClicked += new datagridviewCheckboxHeaderCell.HeaderEventHander(ch_OnCheckBoxClicked8);
             DataGridViewTextBoxColumn column8 = dataGridView1.Columns["min_chain_num"] as DataGridViewTextBoxColumn;
             column8.HeaderCell = ch8;
-            column8.HeaderCell.Value = "  " + CConifg2.resourceManagerFnc("最小链条数");
+            column8.HeaderCell.Value = "  " + config.resourceManagerFnc("最小链条数");
 
 
 
@@ -275,7 +275,7 @@ namespace MinerTool
 
             columnindex.Add("min_chain_num", 8);
             datagridviewCheckboxHeaderCell ch9 = new datagridviewCheckboxHeaderCell();
-            if (CConifg2.AlarmColumns["min_chip_num"].ToString() == "True")
+            if (config.AlarmColumns["min_chip_num"].ToString() == "True")
             {
                 checklist.Add("min_chip_num", "True");
                 ch9.setCheck = true;
@@ -289,13 +289,13 @@ namespace MinerTool
             ch9.OnCheckBoxClicked += new datagridviewCheckboxHeaderCell.HeaderEventHander(ch_OnCheckBoxClicked9);
             DataGridViewTextBoxColumn column9 = dataGridView1.Columns["min_chip_num"] as DataGridViewTextBoxColumn;
             column9.HeaderCell = ch9;
-            column9.HeaderCell.Value = "  " + CConifg2.resourceManagerFnc("最小芯片数"); ;
+            column9.HeaderCell.Value = "  " + config.resourceManagerFnc("最小芯片数"); ;
 
 
 
             columnindex.Add("min_chip_num", 9);
             datagridviewCheckboxHeaderCell ch10 = new datagridviewCheckboxHeaderCell();
-            if (CConifg2.AlarmColumns["hw"].ToString() == "True")
+            if (config.AlarmColumns["hw"].ToString() == "True")
             {
                 checklist.Add("hw", "True");
                 ch10.setCheck = true;
@@ -312,7 +312,7 @@ namespace MinerTool
             ch10.OnCheckBoxClicked += new datagridviewCheckboxHeaderCell.HeaderEventHander(ch_OnCheckBoxClicked10);
             DataGridViewTextBoxColumn column10 = dataGridView1.Columns["hw"] as DataGridViewTextBoxColumn;
             column10.HeaderCell = ch10;
-            column10.HeaderCell.Value = "  " + CConifg2.resourceManagerFnc("硬件错误率");
+            column10.HeaderCell.Value = "  " + config.resourceManagerFnc("硬件错误率");
 
 
 
@@ -544,7 +544,7 @@ namespace MinerTool
                                 }
                                 else
                                 {
-                                    label1.Text = "*" + string.Format(CConifg2.resourceManagerFnc("最低算力{0}格式错误") + "，"+ CConifg2.resourceManagerFnc("可以参照")+": 10TH", check_s);
+                                    label1.Text = "*" + string.Format(config.resourceManagerFnc("最低算力{0}格式错误") + "，"+ config.resourceManagerFnc("可以参照")+": 10TH", check_s);
                                     return;
                                 }
 
@@ -558,7 +558,7 @@ namespace MinerTool
                     // empty cell also ends here.
                     if (set_jj == -1)
                     {
-                        label1.Text = "*" + string.Format(CConifg2.resourceManagerFnc("最低算力{0}格式错误") + "，"+ CConifg2.resourceManagerFnc("可以参照")+": 10TH", check_s);
+                        label1.Text = "*" + string.Format(config.resourceManagerFnc("最低算力{0}格式错误") + "，"+ config.resourceManagerFnc("可以参照")+": 10TH", check_s);
                         return;
                     }
 
@@ -566,7 +566,7 @@ namespace MinerTool
                     check_s = dataGridView1.Rows[j].Cells["min_fan_num"].Value.ToString();
                     if (!Regex.IsMatch(check_s, r_num))
                     {
-                        label1.Text = "*" + string.Format(CConifg2.resourceManagerFnc("最少风扇数{0}格式错误") + "，"+ CConifg2.resourceManagerFnc("可以参照")+": 3", check_s);
+                        label1.Text = "*" + string.Format(config.resourceManagerFnc("最少风扇数{0}格式错误") + "，"+ config.resourceManagerFnc("可以参照")+": 3", check_s);
                         return;
                     }
 
@@ -576,7 +576,7 @@ namespace MinerTool
                     int code = check_s.IndexOf("-");
                     if (code == -1 || code==0 || code== (check_s.Length - 1))
                     {
-                        label1.Text = "*" + string.Format(CConifg2.resourceManagerFnc("最低风扇转速{0}格式错误") + "，"+ CConifg2.resourceManagerFnc("可以参照")+": 300-7000", check_s);
+                        label1.Text = "*" + string.Format(config.resourceManagerFnc("最低风扇转速{0}格式错误") + "，"+ config.resourceManagerFnc("可以参照")+": 300-7000", check_s);
                         return;
                     }
                     string[] str4 = check_s.Split('-');
@@ -585,7 +585,7 @@ namespace MinerTool
                     int low, high;
                     if (str4.Length > 2 || !int.TryParse(str4[0], out low) || low == 0 || !int.TryParse(str4[1], out high) || high == 0)
                     {
-                        label1.Text = "*" + string.Format(CConifg2.resourceManagerFnc("最低风扇转速{0}格式错误") + "，"+ CConifg2.resourceManagerFnc("可以参照")+": 300-7000", check_s);
+                        label1.Text = "*" + string.Format(config.resourceManagerFnc("最低风扇转速{0}格式错误") + "，"+ config.resourceManagerFnc("可以参照")+": 300-7000", check_s);
                         return;
                     }
                    
@@ -593,7 +593,7 @@ namespace MinerTool
                     check_s = dataGridView1.Rows[j].Cells["min_temp_num"].Value.ToString();
                     if (!Regex.IsMatch(check_s, r_num))
                     {
-                        label1.Text = "*" + string.Format(CConifg2.resourceManagerFnc("最小温感器数{0}格式错误") + "，"+ CConifg2.resourceManagerFnc("可以参照")+": 3", check_s);
+                        label1.Text = "*" + string.Format(config.resourceManagerFnc("最小温感器数{0}格式错误") + "，"+ config.resourceManagerFnc("可以参照")+": 3", check_s);
                         return;
                     }
                   
@@ -601,7 +601,7 @@ namespace MinerTool
                     check_s = dataGridView1.Rows[j].Cells["max_temp"].Value.ToString();
                     if (!Regex.IsMatch(check_s, r_num))
                     {
-                        label1.Text = "*" + string.Format(CConifg2.resourceManagerFnc("最高温度{0}格式错误") + "，" + CConifg2.resourceManagerFnc("可以参照") + ": 125", check_s);
+                        label1.Text = "*" + string.Format(config.resourceManagerFnc("最高温度{0}格式错误") + "，" + config.resourceManagerFnc("可以参照") + ": 125", check_s);
                         return;
                     }
 
@@ -612,28 +612,28 @@ namespace MinerTool
                     check_s = dataGridView1.Rows[j].Cells["temp_diff"].Value.ToString();
                     if (!Regex.IsMatch(check_s, r_num))
                     {
-                        label1.Text = "*" + string.Format(CConifg2.resourceManagerFnc("温差{0}格式错误") + "，" + CConifg2.resourceManagerFnc("可以参照") + ": 125", check_s);
+                        label1.Text = "*" + string.Format(config.resourceManagerFnc("温差{0}格式错误") + "，" + config.resourceManagerFnc("可以参照") + ": 125", check_s);
                         return;
                     }
 
                     check_s = dataGridView1.Rows[j].Cells["min_chain_num"].Value.ToString();
                     if (!Regex.IsMatch(check_s, r_num))
                     {
-                        label1.Text = "*" + string.Format(CConifg2.resourceManagerFnc("最小链条数{0}格式错误") + "，" + CConifg2.resourceManagerFnc("可以参照") + ": 125", check_s);
+                        label1.Text = "*" + string.Format(config.resourceManagerFnc("最小链条数{0}格式错误") + "，" + config.resourceManagerFnc("可以参照") + ": 125", check_s);
                         return;
                     }
 
                     check_s = dataGridView1.Rows[j].Cells["min_chip_num"].Value.ToString();
                     if (!Regex.IsMatch(check_s, r_num))
                     {
-                        label1.Text = "*" + string.Format(CConifg2.resourceManagerFnc("最少芯片数{0}格式错误") + "，" + CConifg2.resourceManagerFnc("可以参照") + ": 125", check_s);
+                        label1.Text = "*" + string.Format(config.resourceManagerFnc("最少芯片数{0}格式错误") + "，" + config.resourceManagerFnc("可以参照") + ": 125", check_s);
                         return;
                     }
 
                     check_s = dataGridView1.Rows[j].Cells["hw"].Value.ToString();
                     if (!Regex.IsMatch(check_s, r_digits))
                     {
-                        label1.Text = "*" + string.Format(CConifg2.resourceManagerFnc("硬件错误率{0}格式错误") + "，" + CConifg2.resourceManagerFnc("可以参照") + ": 125", check_s);
+                        label1.Text = "*" + string.Format(config.resourceManagerFnc("硬件错误率{0}格式错误") + "，" + config.resourceManagerFnc("可以参照") + ": 125", check_s);
                         return;
                     }
 
@@ -648,7 +648,7 @@ namespace MinerTool
 
             // From here on the input is accepted. The header flags are written first, then one
             // TypeList entry per row.
-            CConifg2.SaveLog("Alarm settings");
+            config.SaveLog("Alarm settings");
 
             foreach (KeyValuePair<string, string> kvp in checklist)
             {
@@ -660,7 +660,7 @@ namespace MinerTool
                     colist.Add(kvp.Key.ToString());
                     colist.Add(kvp.Value.ToString());
 
-                    CConifg2.EditConfig("ROOT/AlarmColumns", colist);
+                    config.EditConfig("ROOT/AlarmColumns", colist);
 
                 }
 
@@ -700,7 +700,7 @@ namespace MinerTool
                     rows.Add(dataGridView1.Rows[i].Cells["min_chip_num"].Value.ToString());
                     rows.Add(dataGridView1.Rows[i].Cells["hw"].Value.ToString());
 
-                    CConifg2.EditConfig("ROOT/TypeList", rows);
+                    config.EditConfig("ROOT/TypeList", rows);
 
 
                 }
@@ -708,15 +708,15 @@ namespace MinerTool
 
             }
 
-             messagebox msgconfirm = new messagebox(CConifg2.resourceManagerFnc("保存成功"),CConifg2.resourceManagerFnc("提示"),"OK",CConifg2);
+             messagebox msgconfirm = new messagebox(config.resourceManagerFnc("保存成功"),config.resourceManagerFnc("提示"),"OK",config);
             // The config is reloaded and the dialog closes only when the confirmation returns OK.
             // Any other result leaves the form open with the changes already saved.
             if (msgconfirm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
 
                 DialogResult = System.Windows.Forms.DialogResult.OK;
-                CConifg2.LoadConfig("TypeList");
-                CConifg2.LoadConfig("AlarmColumns");
+                config.LoadConfig("TypeList");
+                config.LoadConfig("AlarmColumns");
                 Close();
 
 
