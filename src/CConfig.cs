@@ -66,16 +66,16 @@ namespace MinerTool
             XmlNode node = xml.SelectSingleNode(path);
             switch (path.Substring(path.LastIndexOf('/') + 1))
             {
-                case "IPList": operation.AlertConfig_IPList(xml, node, values); break;
-                case "Columms": operation.AlertConfig_Columms(xml, node, values); break;
-                case "PoolList": operation.AlertConfig_PoolList(xml, node, values); break;
-                case "TypeList": operation.AlertConfig_TypeList(xml, node, values); break;
-                case "AlarmColumns": operation.AlertConfig_AlarmColumns(xml, node, values); break;
+                case "IPList": operation.AlterConfig_IPList(xml, node, values); break;
+                case "Columms": operation.AlterConfig_Columms(xml, node, values); break;
+                case "PoolList": operation.AlterConfig_PoolList(xml, node, values); break;
+                case "TypeList": operation.AlterConfig_TypeList(xml, node, values); break;
+                case "AlarmColumns": operation.AlterConfig_AlarmColumns(xml, node, values); break;
                 case "FirList": operation.AddConfig_FirList(xml, node, values); break;
-                case "AutoMonitor": if (node == null) operation.AddConfig_basic_autoMonitor(xml, root, values); else operation.AlertConfig_autoMonitor(xml, node, values); break;
-                case "IPSectorNum": if (node == null) operation.AddConfig_basic_iPSectorNum(xml, root, values); else operation.AlertConfig_iPSectorNum(xml, node, values); break;
-                case "language": if (node == null) operation.AddConfig_basic_language(xml, root, values); else operation.AlertConfig_language(xml, node, values); break;
-                case "scanningNum": if (node == null) operation.AddConfig_basic_scanningNum(xml, root, values); else operation.AlertConfig_scanningNum(xml, node, values); break;
+                case "AutoMonitor": if (node == null) operation.AddConfig_basic_autoMonitor(xml, root, values); else operation.AlterConfig_autoMonitor(xml, node, values); break;
+                case "IPSectorNum": if (node == null) operation.AddConfig_basic_iPSectorNum(xml, root, values); else operation.AlterConfig_iPSectorNum(xml, node, values); break;
+                case "language": if (node == null) operation.AddConfig_basic_language(xml, root, values); else operation.AlterConfig_language(xml, node, values); break;
+                case "scanningNum": if (node == null) operation.AddConfig_basic_scanningNum(xml, root, values); else operation.AlterConfig_scanningNum(xml, node, values); break;
             }
             xml.Save(configPath);
         }

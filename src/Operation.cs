@@ -8,7 +8,7 @@ namespace MinerTool
 {
     /// <summary>
     /// Reads and edits the sections of the settings XML. Each Load method returns a new dictionary,
-    /// and the dictionary passed in is only replaced, never read. Add and Alert methods change the
+    /// and the dictionary passed in is only replaced, never read. Add and Alter methods change the
     /// given node in place and return it. Any exception is logged through config and swallowed, so
     /// callers get a partial result instead of an error.
     /// </summary>
@@ -93,7 +93,7 @@ namespace MinerTool
         /// <summary>
         /// 修改IP段
         /// </summary>
-        public XmlNode AlertConfig_IPList(XmlDocument xmlDoc, XmlNode node, ArrayList arr1)
+        public XmlNode AlterConfig_IPList(XmlDocument xmlDoc, XmlNode node, ArrayList arr1)
         {
 
             try
@@ -120,7 +120,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                config.SaveLog("AlertConfig_IPList fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AlterConfig_IPList fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -190,13 +190,13 @@ namespace MinerTool
         /// <summary>
         /// 修改列
         /// </summary>
-        public XmlNode AlertConfig_Columms(XmlDocument xmlDoc, XmlNode node, ArrayList arr1)
+        public XmlNode AlterConfig_Columms(XmlDocument xmlDoc, XmlNode node, ArrayList arr1)
         {
             try
             {
                 if (node.ChildNodes.Count < 1)
                 {
-                    // Unlike the other Alert methods, an empty column list is not filled in, so
+                    // Unlike the other Alter methods, an empty column list is not filled in, so
                     // the change is silently dropped.
                     return node;
                 }
@@ -216,7 +216,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                config.SaveLog("AlertConfig_Columms fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AlterConfig_Columms fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -296,7 +296,7 @@ namespace MinerTool
         /// <summary>
         /// 修改矿池
         /// </summary>
-        public XmlNode AlertConfig_PoolList(XmlDocument xmlDoc, XmlNode node, ArrayList arr1)
+        public XmlNode AlterConfig_PoolList(XmlDocument xmlDoc, XmlNode node, ArrayList arr1)
         {
             try
             {
@@ -327,7 +327,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                config.SaveLog("AlertConfig_PoolList fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AlterConfig_PoolList fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -444,22 +444,22 @@ namespace MinerTool
         /// <summary>
         /// 修改自动扫描配置
         /// </summary>
-        public XmlNode AlertConfig_autoMonitor(XmlDocument xmlDoc, XmlNode node, ArrayList arr1)
+        public XmlNode AlterConfig_autoMonitor(XmlDocument xmlDoc, XmlNode node, ArrayList arr1)
         {
             try
             {
                 // The node passed in must be the AutoMonitor element itself, not the root. The
-                // same holds for the three Alert methods below.
+                // same holds for the three Alter methods below.
                 node.Attributes["interval"].Value = arr1[0].ToString();
             }
             catch (Exception ex)
             {
-                config.SaveLog("AlertConfig_autoMonitor fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AlterConfig_autoMonitor fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
         //修改IP段配置
-        public XmlNode AlertConfig_iPSectorNum(XmlDocument xmlDoc, XmlNode node, ArrayList arr1)
+        public XmlNode AlterConfig_iPSectorNum(XmlDocument xmlDoc, XmlNode node, ArrayList arr1)
         {
             try
             {
@@ -468,13 +468,13 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                config.SaveLog("AlertConfig_iPSectorNum fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AlterConfig_iPSectorNum fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
 
         //修改语言配置
-        public XmlNode AlertConfig_language(XmlDocument xmlDoc, XmlNode node, ArrayList arr1)
+        public XmlNode AlterConfig_language(XmlDocument xmlDoc, XmlNode node, ArrayList arr1)
         {
             try
             {
@@ -483,13 +483,13 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                config.SaveLog("AlertConfig_language fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AlterConfig_language fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
 
         //修改当前循环个数配置
-        public XmlNode AlertConfig_scanningNum(XmlDocument xmlDoc, XmlNode node, ArrayList arr1)
+        public XmlNode AlterConfig_scanningNum(XmlDocument xmlDoc, XmlNode node, ArrayList arr1)
         {
             try
             {
@@ -498,7 +498,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                config.SaveLog("AlertConfig_scanningNum fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AlterConfig_scanningNum fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -588,7 +588,7 @@ namespace MinerTool
         /// <summary>
         /// 修改矿机类型
         /// </summary>
-        public XmlNode AlertConfig_TypeList(XmlDocument xmlDoc, XmlNode node, ArrayList arr1)
+        public XmlNode AlterConfig_TypeList(XmlDocument xmlDoc, XmlNode node, ArrayList arr1)
         {
             try
             {
@@ -619,7 +619,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                config.SaveLog("AlertConfig_TypeList fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AlterConfig_TypeList fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -675,7 +675,7 @@ namespace MinerTool
         /// <summary>
         /// 修改报警属性值
         /// </summary>
-        public XmlNode AlertConfig_AlarmColumns(XmlDocument xmlDoc, XmlNode node, ArrayList arr1)
+        public XmlNode AlterConfig_AlarmColumns(XmlDocument xmlDoc, XmlNode node, ArrayList arr1)
         {
             try
             {
@@ -694,7 +694,7 @@ namespace MinerTool
             }
             catch (Exception ex)
             {
-                config.SaveLog("AlertConfig_AlarmColumns fail line:" + ex.StackTrace + ",error:" + ex.Message);
+                config.SaveLog("AlterConfig_AlarmColumns fail line:" + ex.StackTrace + ",error:" + ex.Message);
             }
             return node;
         }
@@ -749,7 +749,7 @@ namespace MinerTool
         {
             try
             {
-                // There is no Alert method for firmware. Entries are only appended, and appending
+                // There is no Alter method for firmware. Entries are only appended, and appending
                 // the same pair twice lists the file twice.
                 XmlElement data = xmlDoc.CreateElement("file");
                 data.SetAttribute("name", arr1[0].ToString());
