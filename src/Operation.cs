@@ -51,9 +51,6 @@ namespace MinerTool
                             temp.Add("start", xn.Attributes["start"].Value);
                             temp.Add("end", xn.Attributes["end"].Value);
                             temp.Add("selected", xn.Attributes["selected"].Value);
-                            string index = xn.Attributes["block"].Value.ToString().Replace(".", "");
-                            // The dotless string computed above is never used as the key. Only the
-                            // running position is.
                             IPList.Add(i, temp);
                         }
                     }
@@ -139,10 +136,8 @@ namespace MinerTool
                     if (xe.ChildNodes.Count > 0)
                     {
                         XmlNodeList xnl = xe.ChildNodes;
-                        int i = 0;
                         foreach (XmlNode xn in xnl)
                         {
-                            i = i + 1;
                             Dictionary<string, string> temp = new Dictionary<string, string>();
                             temp.Add("serial", xn.Attributes["serial"].Value);
                             temp.Add("value", xn.Attributes["value"].Value);
@@ -235,10 +230,8 @@ namespace MinerTool
                     if (xe.ChildNodes.Count > 0)
                     {
                         XmlNodeList xnl = xe.ChildNodes;
-                        int i = 0;
                         foreach (XmlNode xn in xnl)
                         {
-                            i = i + 1;
                             Dictionary<string, string> temp = new Dictionary<string, string>();
                             temp.Add("pool1", xn.Attributes["pool1"].Value);
                             temp.Add("pool2", xn.Attributes["pool2"].Value);
@@ -520,10 +513,8 @@ namespace MinerTool
                     if (xe.ChildNodes.Count > 0)
                     {
                         XmlNodeList xnl = xe.ChildNodes;
-                        int i = 0;
                         foreach (XmlNode xn in xnl)
                         {
-                            i = i + 1;
                             Dictionary<string, string> temp = new Dictionary<string, string>();
                             // The comments on these lines give each field's meaning. Values stay
                             // as raw strings, and no numeric check is done here.
@@ -721,9 +712,6 @@ namespace MinerTool
                             {
                                 ArrayList arr = List[xn.Attributes["name"].Value];
                                 arr.Add(xn.Attributes["filename"].Value);
-                                // arr is the same list object already stored, so this reassignment
-                                // changes nothing.
-                                List[xn.Attributes["name"].Value] = arr;
                             }
                             else
                             {

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
@@ -30,9 +29,6 @@ namespace MinerTool
                 // Building CConfig presumably loads settings and may throw. The empty catch lets
                 // the form still start with English defaults.
                 CConfig config = new CConfig();
-                // arr1 is never used after this.
-                ArrayList arr1 = new ArrayList();
-                arr1.Add("en");
                 if (config.BasicList.ContainsKey("language"))
                 {
                     if(config.BasicList["language"].ToString() == "en"){
@@ -41,7 +37,7 @@ namespace MinerTool
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }

@@ -71,7 +71,6 @@ namespace MinerTool
                     my_dgvr.CreateCells(dataGridView1);
 
                     Dictionary<string, string> list = tmpScin.Value;
-                    int count = 0;
                     // Every key except short_name and coin must have an entry in columnindex, or
                     // the lookup throws KeyNotFoundException and the form fails to load.
                     foreach (KeyValuePair<string, string> kvp in list)
@@ -98,8 +97,6 @@ namespace MinerTool
                                 // the user saves.
                                 my_dgvr.Cells[columnindex[kvp.Key.ToString()]].Value = kvp.Value.ToString();
                             }
-
-                            count++;
                         }
                     }
                     this.dataGridView1.Rows.Add(my_dgvr);
@@ -289,7 +286,7 @@ namespace MinerTool
             ch9.OnCheckBoxClicked += new datagridviewCheckboxHeaderCell.HeaderEventHander(ch_OnCheckBoxClicked9);
             DataGridViewTextBoxColumn column9 = dataGridView1.Columns["min_chip_num"] as DataGridViewTextBoxColumn;
             column9.HeaderCell = ch9;
-            column9.HeaderCell.Value = "  " + config.resourceManagerFnc("最小芯片数"); ;
+            column9.HeaderCell.Value = "  " + config.resourceManagerFnc("最小芯片数");
 
 
 
