@@ -66,11 +66,11 @@ namespace MinerTool
                 {
                     // ElementAt on the dictionary gives one model per grid row, in the
                     // dictionary's enumeration order.
-                    KeyValuePair<string, Dictionary<string, string>> tmpScin = config.TypeList.ElementAt(i);
+                    KeyValuePair<string, Dictionary<string, string>> typeEntry = config.TypeList.ElementAt(i);
                     DataGridViewRow my_dgvr = new DataGridViewRow();
                     my_dgvr.CreateCells(dataGridView1);
 
-                    Dictionary<string, string> list = tmpScin.Value;
+                    Dictionary<string, string> list = typeEntry.Value;
                     // Every key except short_name and coin must have an entry in columnindex, or
                     // the lookup throws KeyNotFoundException and the form fails to load.
                     foreach (KeyValuePair<string, string> kvp in list)
@@ -502,10 +502,10 @@ namespace MinerTool
             if (dataGridView1.Rows.Count > 0)
             {
 
-                // r_eyt accepts letters and digits only. r_num accepts digits only, and an empty
+                // r_alnum accepts letters and digits only. r_num accepts digits only, and an empty
                 // string also matches because of the star. r_digits accepts an integer or a
                 // decimal such as "0.5" or ".5", but not "5.".
-                string r_eyt = "^[a-zA-Z0-9]*$";
+                string r_alnum = "^[a-zA-Z0-9]*$";
                 string r_num = "^[0-9]*$";
                 string r_digits = @"^[0-9]*(\.[0-9]+)?$";
 
@@ -517,25 +517,25 @@ namespace MinerTool
                     // the result. For "10TH", "TH" is found at index 2, which equals Length - 2,
                     // so the value passes.
                     ArrayList unitlist = new ArrayList() { "EH", "PH", "TH", "GH", "MH", "KH", "H" };
-                    int set_jj = -1;
-                    if (Regex.IsMatch(check_s, r_eyt))
+                    int unitIndex = -1;
+                    if (Regex.IsMatch(check_s, r_alnum))
                     {
-                        foreach (string str2 in unitlist)
+                        foreach (string unit in unitlist)
                         {
 
-                            set_jj = check_s.IndexOf(str2);
-                            if (set_jj != -1)
+                            unitIndex = check_s.IndexOf(unit);
+                            if (unitIndex != -1)
                             {
                                 // The unit must end the string, at Length - 2 for two-letter units
                                 // and Length - 1 for plain "H". For example, "10H" has H at index
                                 // 2, which is Length - 1.
                                 int corresponding = check_s.Length - 2;
 
-                                if (str2 == "H")
+                                if (unit == "H")
                                 {
                                     corresponding = check_s.Length - 1;
                                 }
-                                if (corresponding == set_jj)
+                                if (corresponding == unitIndex)
                                 {
                                     break;
                                 }
@@ -553,7 +553,7 @@ namespace MinerTool
                     }
                     // Reached when the text is not alphanumeric or contains no known unit. An
                     // empty cell also ends here.
-                    if (set_jj == -1)
+                    if (unitIndex == -1)
                     {
                         label1.Text = "*" + string.Format(config.resourceManagerFnc("最低算力{0}格式错误") + "，"+ config.resourceManagerFnc("可以参照")+": 10TH", check_s);
                         return;
@@ -570,17 +570,17 @@ namespace MinerTool
                     check_s = dataGridView1.Rows[j].Cells["min_fan_speed"].Value.ToString();
                     // The dash must sit strictly inside the string. For example, "300-7000" has
                     // the dash at index 3, neither first nor last.
-                    int code = check_s.IndexOf("-");
-                    if (code == -1 || code==0 || code== (check_s.Length - 1))
+                    int dashIndex = check_s.IndexOf("-");
+                    if (dashIndex == -1 || dashIndex==0 || dashIndex== (check_s.Length - 1))
                     {
                         label1.Text = "*" + string.Format(config.resourceManagerFnc("最低风扇转速{0}格式错误") + "，"+ config.resourceManagerFnc("可以参照")+": 300-7000", check_s);
                         return;
                     }
-                    string[] str4 = check_s.Split('-');
+                    string[] speedParts = check_s.Split('-');
                     // The range must have exactly two parts, each a whole number other than zero.
                     // For example, "300-7000" gives 300 and 7000.
                     int low, high;
-                    if (str4.Length > 2 || !int.TryParse(str4[0], out low) || low == 0 || !int.TryParse(str4[1], out high) || high == 0)
+                    if (speedParts.Length > 2 || !int.TryParse(speedParts[0], out low) || low == 0 || !int.TryParse(speedParts[1], out high) || high == 0)
                     {
                         label1.Text = "*" + string.Format(config.resourceManagerFnc("最低风扇转速{0}格式错误") + "，"+ config.resourceManagerFnc("可以参照")+": 300-7000", check_s);
                         return;
@@ -673,31 +673,31 @@ namespace MinerTool
                     // EditConfig receives values by position: name, enable, hashrate, fan count,
                     // fan speed, sensor count, max temp, temp diff, chain count, chip count, hw.
                     // Reordering these adds changes the meaning of the stored values.
-                    ArrayList rows = new ArrayList();
-                    rows.Add(dataGridView1.Rows[i].Cells["name"].Value.ToString());
+                    ArrayList rowValues = new ArrayList();
+                    rowValues.Add(dataGridView1.Rows[i].Cells["name"].Value.ToString());
                     // The checkbox cell value is compared through ToString, so only a boolean true
                     // is stored as "True".
                     if (dataGridView1.Rows[i].Cells["enable"].Value.ToString() == "True")
                     {
 
-                        rows.Add("True");
+                        rowValues.Add("True");
                     }
                     else
                     {
-                        rows.Add("False");
+                        rowValues.Add("False");
                     }
 
-                    rows.Add(dataGridView1.Rows[i].Cells["hashrate"].Value.ToString());
-                    rows.Add(dataGridView1.Rows[i].Cells["min_fan_num"].Value.ToString());
-                    rows.Add(dataGridView1.Rows[i].Cells["min_fan_speed"].Value.ToString());
-                    rows.Add(dataGridView1.Rows[i].Cells["min_temp_num"].Value.ToString());
-                    rows.Add(dataGridView1.Rows[i].Cells["max_temp"].Value.ToString());
-                    rows.Add(dataGridView1.Rows[i].Cells["temp_diff"].Value.ToString());
-                    rows.Add(dataGridView1.Rows[i].Cells["min_chain_num"].Value.ToString());
-                    rows.Add(dataGridView1.Rows[i].Cells["min_chip_num"].Value.ToString());
-                    rows.Add(dataGridView1.Rows[i].Cells["hw"].Value.ToString());
+                    rowValues.Add(dataGridView1.Rows[i].Cells["hashrate"].Value.ToString());
+                    rowValues.Add(dataGridView1.Rows[i].Cells["min_fan_num"].Value.ToString());
+                    rowValues.Add(dataGridView1.Rows[i].Cells["min_fan_speed"].Value.ToString());
+                    rowValues.Add(dataGridView1.Rows[i].Cells["min_temp_num"].Value.ToString());
+                    rowValues.Add(dataGridView1.Rows[i].Cells["max_temp"].Value.ToString());
+                    rowValues.Add(dataGridView1.Rows[i].Cells["temp_diff"].Value.ToString());
+                    rowValues.Add(dataGridView1.Rows[i].Cells["min_chain_num"].Value.ToString());
+                    rowValues.Add(dataGridView1.Rows[i].Cells["min_chip_num"].Value.ToString());
+                    rowValues.Add(dataGridView1.Rows[i].Cells["hw"].Value.ToString());
 
-                    config.EditConfig("ROOT/TypeList", rows);
+                    config.EditConfig("ROOT/TypeList", rowValues);
 
 
                 }
