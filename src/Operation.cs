@@ -106,7 +106,7 @@ namespace MinerTool
                 {
                     // A range is matched by block, start and end together. Only the selected flag
                     // can change, so editing an address means adding a new entry.
-                    if (xn.Attributes["block"].Value.ToString() == arr1[0].ToString() && xn.Attributes["start"].Value.ToString() == arr1[1].ToString() && xn.Attributes["end"].Value.ToString() == arr1[2].ToString())
+                    if (xn.Attributes["block"].Value == arr1[0].ToString() && xn.Attributes["start"].Value == arr1[1].ToString() && xn.Attributes["end"].Value == arr1[2].ToString())
                     {
                         xn.Attributes["selected"].Value = arr1[3].ToString();
                         // Only the first match is updated. Duplicates later in the list keep their
@@ -147,7 +147,7 @@ namespace MinerTool
                             temp.Add("lang", xn.Attributes["lang"].Value);
                             // Keyed by the value attribute. A duplicate value throws
                             // ArgumentException and stops loading, leaving earlier columns only.
-                            Columms.Add(xn.Attributes["value"].Value.ToString(), temp);
+                            Columms.Add(xn.Attributes["value"].Value, temp);
                         }
                     }
                 }
@@ -199,7 +199,7 @@ namespace MinerTool
                 {
                     // arr1 is ordered differently from the add. Here it is value, serial, visible,
                     // width. The add uses serial, value, visible, width, canUserSort, lang.
-                    if (xn.Attributes["value"].Value.ToString() == arr1[0].ToString())
+                    if (xn.Attributes["value"].Value == arr1[0].ToString())
                     {
                         xn.Attributes["serial"].Value = arr1[1].ToString();
                         xn.Attributes["visible"].Value = arr1[2].ToString();
@@ -244,7 +244,7 @@ namespace MinerTool
                             temp.Add("pwd3", xn.Attributes["pwd3"].Value);
                             // Keyed by coin, so one pool set per coin. A repeated coin throws and
                             // truncates the load.
-                            PoolsList.Add(xn.Attributes["coin"].Value.ToString(), temp);
+                            PoolsList.Add(xn.Attributes["coin"].Value, temp);
                         }
                     }
                 }
@@ -303,7 +303,7 @@ namespace MinerTool
                     // The modify order differs from the add. Here it is coin, then triples of
                     // pool, worker and pwd for slots 1 to 3, so index 2 is worker1 here but pool2
                     // in the add.
-                    if (xn.Attributes["coin"].Value.ToString() == arr1[0].ToString())
+                    if (xn.Attributes["coin"].Value == arr1[0].ToString())
                     {
                         xn.Attributes["pool1"].Value = arr1[1].ToString();
                         xn.Attributes["worker1"].Value = arr1[2].ToString();
@@ -341,22 +341,22 @@ namespace MinerTool
                 if (root.GetElementsByTagName("AutoMonitor").Count > 0)
                 {
                     XmlElement xe = xml.DocumentElement["AutoMonitor"];
-                    BasicList.Add("autoMonitor", xe.Attributes["interval"].Value.ToString());
+                    BasicList.Add("autoMonitor", xe.Attributes["interval"].Value);
                 }
                 if (root.GetElementsByTagName("IPSectorNum").Count > 0)
                 {
                     XmlElement xe = xml.DocumentElement["IPSectorNum"];
-                    BasicList.Add("iPSectorNum", xe.Attributes["value"].Value.ToString());
+                    BasicList.Add("iPSectorNum", xe.Attributes["value"].Value);
                 }
                 if (root.GetElementsByTagName("language").Count > 0)
                 {
                     XmlElement xe = xml.DocumentElement["language"];
-                    BasicList.Add("language", xe.Attributes["value"].Value.ToString());
+                    BasicList.Add("language", xe.Attributes["value"].Value);
                 }
                 if (root.GetElementsByTagName("scanningNum").Count > 0)
                 {
                     XmlElement xe = xml.DocumentElement["scanningNum"];
-                    BasicList.Add("scanningNum", xe.Attributes["value"].Value.ToString());
+                    BasicList.Add("scanningNum", xe.Attributes["value"].Value);
                 }
                
             }
@@ -533,7 +533,7 @@ namespace MinerTool
                             temp.Add("hw", xn.Attributes["hw"].Value);//最大硬件错误数
                             // Keyed by the display name. A duplicate name throws and stops the
                             // load.
-                            TypeList.Add(xn.Attributes["name"].Value.ToString(), temp);
+                            TypeList.Add(xn.Attributes["name"].Value, temp);
                         }
                     }
                 }
@@ -592,7 +592,7 @@ namespace MinerTool
                 {
                     // Matched by name. name, short_name and coin never change here. arr1 holds 11
                     // items: name, then enable through hw.
-                    if (xn.Attributes["name"].Value.ToString() == arr1[0].ToString())
+                    if (xn.Attributes["name"].Value == arr1[0].ToString())
                     {
                         xn.Attributes["enable"].Value = arr1[1].ToString();
                         xn.Attributes["hashrate"].Value = arr1[2].ToString();
@@ -632,7 +632,7 @@ namespace MinerTool
                         {
                             // Each AlarmColumn gives one switch, name to enable. A repeated name
                             // throws and ends the load.
-                            AlarmColumns.Add(xn.Attributes["name"].Value.ToString(), xn.Attributes["enable"].Value.ToString());
+                            AlarmColumns.Add(xn.Attributes["name"].Value, xn.Attributes["enable"].Value);
                         }
                     }
                 }
@@ -676,7 +676,7 @@ namespace MinerTool
                 }
                 foreach (XmlNode xn in node.ChildNodes)
                 {
-                    if (xn.Attributes["name"].Value.ToString() == arr1[0].ToString())
+                    if (xn.Attributes["name"].Value == arr1[0].ToString())
                     {
                         xn.Attributes["enable"].Value = arr1[1].ToString();
                         break;

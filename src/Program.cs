@@ -31,7 +31,7 @@ namespace MinerTool
                 CConfig config = new CConfig();
                 if (config.BasicList.ContainsKey("language"))
                 {
-                    if(config.BasicList["language"].ToString() == "en"){
+                    if(config.BasicList["language"] == "en"){
                         System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = new System.Globalization.CultureInfo("en");
                     }
                 }

@@ -75,27 +75,27 @@ namespace MinerTool
                     // the lookup throws KeyNotFoundException and the form fails to load.
                     foreach (KeyValuePair<string, string> kvp in list)
                     {
-                        if (!(kvp.Key.ToString() == "short_name" || kvp.Key.ToString() == "coin"))
+                        if (!(kvp.Key == "short_name" || kvp.Key == "coin"))
                         {
                             // enable goes into a checkbox column, so its stored text becomes a
                             // bool. Only the exact text "True" gives a ticked box, and any other
                             // value is unticked.
-                            if (kvp.Key.ToString() == "enable")
+                            if (kvp.Key == "enable")
                             {
-                                if (kvp.Value.ToString() == "True")
+                                if (kvp.Value == "True")
                                 {
-                                    my_dgvr.Cells[columnindex[kvp.Key.ToString()]].Value = true;
+                                    my_dgvr.Cells[columnindex[kvp.Key]].Value = true;
                                 }
                                 else
                                 {
-                                    my_dgvr.Cells[columnindex[kvp.Key.ToString()]].Value = false;
+                                    my_dgvr.Cells[columnindex[kvp.Key]].Value = false;
                                 }
                             }
                             else
                             {
                                 // The other thresholds are kept as text and are only checked when
                                 // the user saves.
-                                my_dgvr.Cells[columnindex[kvp.Key.ToString()]].Value = kvp.Value.ToString();
+                                my_dgvr.Cells[columnindex[kvp.Key]].Value = kvp.Value;
                             }
                         }
                     }
@@ -127,7 +127,7 @@ namespace MinerTool
             datagridviewCheckboxHeaderCell ch2 = new datagridviewCheckboxHeaderCell();
             // The header tick starts from the stored AlarmColumns flag, and checklist keeps the
             // same state as text so it can be written back on save.
-            if (config.AlarmColumns["hashrate"].ToString() == "True")
+            if (config.AlarmColumns["hashrate"] == "True")
             {
                 checklist.Add("hashrate", "True");
                 ch2.setCheck = true;
@@ -151,7 +151,7 @@ namespace MinerTool
 
             columnindex.Add("hashrate", 2);
             datagridviewCheckboxHeaderCell ch3 = new datagridviewCheckboxHeaderCell();
-            if (config.AlarmColumns["min_fan_num"].ToString() == "True")
+            if (config.AlarmColumns["min_fan_num"] == "True")
             {
                 checklist.Add("min_fan_num", "True");
                 ch3.setCheck = true;
@@ -171,7 +171,7 @@ namespace MinerTool
 
             columnindex.Add("min_fan_num", 3);
             datagridviewCheckboxHeaderCell ch4 = new datagridviewCheckboxHeaderCell();
-            if (config.AlarmColumns["min_fan_speed"].ToString() == "True")
+            if (config.AlarmColumns["min_fan_speed"] == "True")
             {
                 checklist.Add("min_fan_speed", "True");
                 ch4.setCheck = true;
@@ -191,7 +191,7 @@ namespace MinerTool
 
             columnindex.Add("min_fan_speed", 4);
             datagridviewCheckboxHeaderCell ch5 = new datagridviewCheckboxHeaderCell();
-            if (config.AlarmColumns["min_temp_num"].ToString() == "True")
+            if (config.AlarmColumns["min_temp_num"] == "True")
             {
                 checklist.Add("min_temp_num", "True");
                 ch5.setCheck = true;
@@ -211,7 +211,7 @@ namespace MinerTool
 
             columnindex.Add("min_temp_num", 5);
             datagridviewCheckboxHeaderCell ch6 = new datagridviewCheckboxHeaderCell();
-            if (config.AlarmColumns["max_temp"].ToString() == "True")
+            if (config.AlarmColumns["max_temp"] == "True")
             {
                 checklist.Add("max_temp", "True");
                 ch6.setCheck = true;
@@ -231,7 +231,7 @@ namespace MinerTool
 
             columnindex.Add("max_temp", 6);
             datagridviewCheckboxHeaderCell ch7 = new datagridviewCheckboxHeaderCell();
-            if (config.AlarmColumns["temp_diff"].ToString() == "True")
+            if (config.AlarmColumns["temp_diff"] == "True")
             {
                 checklist.Add("temp_diff", "True");
                 ch7.setCheck = true;
@@ -250,7 +250,7 @@ namespace MinerTool
 
             columnindex.Add("temp_diff", 7);
             datagridviewCheckboxHeaderCell ch8 = new datagridviewCheckboxHeaderCell();
-            if (config.AlarmColumns["min_chain_num"].ToString() == "True")
+            if (config.AlarmColumns["min_chain_num"] == "True")
             {
                 checklist.Add("min_chain_num", "True");
                 ch8.setCheck = true;
@@ -272,7 +272,7 @@ namespace MinerTool
 
             columnindex.Add("min_chain_num", 8);
             datagridviewCheckboxHeaderCell ch9 = new datagridviewCheckboxHeaderCell();
-            if (config.AlarmColumns["min_chip_num"].ToString() == "True")
+            if (config.AlarmColumns["min_chip_num"] == "True")
             {
                 checklist.Add("min_chip_num", "True");
                 ch9.setCheck = true;
@@ -292,7 +292,7 @@ namespace MinerTool
 
             columnindex.Add("min_chip_num", 9);
             datagridviewCheckboxHeaderCell ch10 = new datagridviewCheckboxHeaderCell();
-            if (config.AlarmColumns["hw"].ToString() == "True")
+            if (config.AlarmColumns["hw"] == "True")
             {
                 checklist.Add("hw", "True");
                 ch10.setCheck = true;
@@ -651,11 +651,11 @@ namespace MinerTool
             {
                 // name and enable are not alarm columns, so only threshold flags reach
                 // ROOT/AlarmColumns, each as a key and value pair.
-                if (!(kvp.Key.ToString() == "name" || kvp.Key.ToString() == "enable"))
+                if (!(kvp.Key == "name" || kvp.Key == "enable"))
                 {
                     ArrayList colist = new ArrayList();
-                    colist.Add(kvp.Key.ToString());
-                    colist.Add(kvp.Value.ToString());
+                    colist.Add(kvp.Key);
+                    colist.Add(kvp.Value);
 
                     config.EditConfig("ROOT/AlarmColumns", colist);
 
