@@ -26,7 +26,7 @@ namespace MinerTool
             System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = new System.Globalization.CultureInfo("en");
             try
             {
-                // Building CConfig presumably loads settings and may throw. The empty catch lets
+                // Building CConfig loads the settings and may throw. The empty catch lets
                 // the form still start with English defaults.
                 CConfig config = new CConfig();
                 if (config.BasicList.ContainsKey("language"))
